@@ -54,8 +54,8 @@ namespace ApUpdater
                 }
                 string strZipFile = string.Empty;
                 string strOldAppFile = string.Empty;
-                strZipFile = Application.StartupPath + "\\" + strAppName.Replace(".exe", ".zip");
-                strOldAppFile = Application.StartupPath + "\\" + strAppName;
+                strZipFile = Path.Combine(Application.StartupPath, strAppName.Replace(".exe", ".zip"));
+                strOldAppFile = Path.Combine(Application.StartupPath, strAppName);
                 if (File.Exists(strZipFile))
                 {
                     // プロセス終了待ち時間
