@@ -3,6 +3,8 @@
 # 最後に "N passed, N failed" を出力する。
 set -u
 cd "$(dirname "$0")/.."
+# 設定ファイル (ApplicationData) はテスト用の一時フォルダに置く
+export XDG_CONFIG_HOME=$(mktemp -d)
 dotnet build LinkClientAgent.sln -c Release -nologo -v q || exit 1
 runner=$(find "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net472" -name xunit.console.exe)
 xml=$(mktemp)

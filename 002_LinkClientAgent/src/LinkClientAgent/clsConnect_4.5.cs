@@ -84,6 +84,7 @@ namespace LinkClientAgent
             {
                 strUrl = "https://im-platform.example";
             }
+            strUrl = GetApiUrl(strUrl);
             blnUrlRegular = blnRegular;
             rq = new RequestMethod(strUrl);
             rs = new HttpResponseMessage();

@@ -307,7 +307,7 @@ namespace LinkClientAgent
                 GetResDetail(cn.Debug);
 
                 //検収情報ダウンロード
-                if (!await cn.DownloadAccept(dic, cf.UseDobleQuo, cf.OutputItemNm, this, cf.EncodeType, cf.DownloadFileNameType == clsDownTaskSetting.filenametype.NoAdd, cf.DownloadFolder + @"\" + strFileName))
+                if (!await cn.DownloadAccept(dic, cf.UseDobleQuo, cf.OutputItemNm, this, cf.EncodeType, cf.DownloadFileNameType == clsDownTaskSetting.filenametype.NoAdd, Path.Combine(cf.DownloadFolder, strFileName)))
                 {
                     GetResDetail();
                     GetResDetail2();

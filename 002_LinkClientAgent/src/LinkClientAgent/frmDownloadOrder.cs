@@ -222,7 +222,7 @@ namespace LinkClientAgent
                 GetResDetail(cn.Debug);
 
                 if (!await cn.DownloadOrder(args_array, cf.UseDobleQuo, cf.OutputItemNm, this, cf.EncodeType, 
-                    cf.DownloadFileNameType==clsDownTaskSetting.filenametype.NoAdd, cf.DownloadFolder + "\\" + strFileName))
+                    cf.DownloadFileNameType==clsDownTaskSetting.filenametype.NoAdd, Path.Combine(cf.DownloadFolder, strFileName)))
                 {
                     GetResDetail();
                     GetResDetail2();

@@ -385,7 +385,7 @@ namespace LinkClientAgent
 
                 SetParamToDic(ref dic);
 
-                if (!await cn.DownloadShip(dic, chkUseDobleQuo.Checked, chkOutputItemNm.Checked, this, (clsDownTaskSetting.encodetype)cbEncode.SelectedIndex, false, ""))
+                if (!await cn.DownloadShipments(dic, chkOutputItemNm.Checked, chkUseDobleQuo.Checked, "", (clsDownTaskSetting.encodetype)cbEncode.SelectedIndex, this, false))
                 {	//ダウンロード
                     using (var dlg = new frmInfoDlg("ダウンロード出来ませんでした。", "ダウンロード失敗", cn.ResDetail, MessageBoxIcon.Error, cn.Debug, this))
                     {
@@ -455,7 +455,7 @@ namespace LinkClientAgent
                     return;
                 }
                 GetResDetail(cn.Debug);
-                if (!await cn.DownloadShip(dic, cf.UseDobleQuo, cf.OutputItemNm, this, cf.EncodeType, cf.DownloadFileNameType == clsDownTaskSetting.filenametype.NoAdd, cf.DownloadFolder + @"\" + strFileName))
+                if (!await cn.DownloadShipments(dic, cf.OutputItemNm, cf.UseDobleQuo, Path.Combine(cf.DownloadFolder, strFileName), cf.EncodeType, this, cf.DownloadFileNameType == clsDownTaskSetting.filenametype.NoAdd))
                 {   // サーバから情報ダウンロード
                     GetResDetail();
                     GetResDetail2();

@@ -114,6 +114,17 @@ namespace LinkClientAgent
             set { intResult = value; }
         }
 
+        /// <summary>
+        /// ダウンロード処理の結果(Resultの値)
+        /// </summary>
+        public enum eApiResult
+        {
+            /// <summary>保存ダイアログでキャンセル</summary>
+            Cancel = -1,
+            /// <summary>データなし</summary>
+            NoData = -2
+        }
+
         public bool UrlRegular
         {
             get { return blnUrlRegular; }
@@ -123,7 +134,7 @@ namespace LinkClientAgent
                 if (value) {
                     strUrl = "https://service.example";
                 }
-                rq.BaseURL = strUrl;
+                rq.BaseURL = GetApiUrl(strUrl);
                 blnUrlRegular = value;
             }
         }
@@ -139,6 +150,15 @@ namespace LinkClientAgent
             get { return blnAutoExec; }
             set { blnAutoExec = value; }
         }
+        /// <summary>
+        /// 接続先APIのアドレス(環境変数 LINKCLIENTAGENT_API_URL があればその値、なければ既定のアドレス)
+        /// </summary>
+        private static string GetApiUrl(string strDefaultUrl)
+        {
+            string strUrl = Environment.GetEnvironmentVariable("LINKCLIENTAGENT_API_URL");
+            return string.IsNullOrEmpty(strUrl) ? strDefaultUrl : strUrl.TrimEnd('/');
+        }
+
         // For Debug
         public frmDebug m_fDebug = null;
         public string OutFileName

@@ -550,7 +550,7 @@ namespace LinkClientAgent
             try
             {
 
-                strDownloadApFileName = Application.StartupPath + @"\" + strApFileName.Replace(".exe", ".zip");
+                strDownloadApFileName = Path.Combine(Application.StartupPath, strApFileName.Replace(".exe", ".zip"));
 
                 if (File.Exists(strDownloadApFileName) == true)
                 {

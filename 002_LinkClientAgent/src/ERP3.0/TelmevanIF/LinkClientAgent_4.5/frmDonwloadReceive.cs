@@ -274,7 +274,7 @@ namespace LinkClientAgent
 
                 // 受入情報ダウンロード
                 var serverFile = string.Empty;
-                if (!(await cn.DownloadReceive(dic, chkUseDobleQuo.Checked, chkOutputItemNm.Checked, this, (clsDownTaskSetting.encodetype)cbEncode.SelectedIndex)))
+                if (!(await cn.DownloadReceive(dic, chkUseDobleQuo.Checked, chkOutputItemNm.Checked, this, (clsDownTaskSetting.encodetype)cbEncode.SelectedIndex, false)))
                 {
                     using (var dlg = new frmInfoDlg("ダウンロード出来ませんでした。", "ダウンロード失敗", cn.ResDetail, MessageBoxIcon.Error, cn.Debug, this))
                     {
@@ -358,7 +358,7 @@ namespace LinkClientAgent
 
                 // 受入情報ダウンロード
                 // ------------------------------------------------------------------
-                if (!(await cn.DownloadReceive(dic, cf.UseDobleQuo, cf.OutputItemNm, this, cf.EncodeType, (cf.DownloadFileNameType == clsDownTaskSetting.filenametype.NoAdd) ? true : false, (cf.DownloadFolder + @"\" + strFileName))))
+                if (!(await cn.DownloadReceive(dic, cf.UseDobleQuo, cf.OutputItemNm, this, cf.EncodeType, (cf.DownloadFileNameType == clsDownTaskSetting.filenametype.NoAdd) ? true : false, Path.Combine(cf.DownloadFolder, strFileName))))
                 {
                     GetResDetail();
                     GetResDetail2();

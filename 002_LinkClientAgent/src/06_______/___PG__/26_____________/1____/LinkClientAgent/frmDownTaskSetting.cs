@@ -92,7 +92,7 @@ namespace LinkClientAgent
             txtErrorFolder.Text = clsDownTaskSetting.Instance.ErrorFolder;
             numErrorDays.Value = clsDownTaskSetting.Instance.ErrorDays;
             chkErrorLog.Checked = clsDownTaskSetting.Instance.OutputErrorLog;
-            if ( clsDownTaskSetting.Instance.JobType == clsDownTaskSetting.jobtype.SpecifyTime )
+            if ( clsDownTaskSetting.Instance.JobType == clsDownTaskSetting.jobtype.DateTime )
             {
                 rbTime.Checked = true;
             }
@@ -275,14 +275,14 @@ namespace LinkClientAgent
 
             clsDownTaskSetting.Instance.DownloadFolder = txtDownloadFolder.Text;
             clsDownTaskSetting.Instance.DownloadFile = txtDownloadFile.Text;
-            clsDownTaskSetting.Instance.DownloadFileNameType = (chkAddDateTime.Checked ? clsDownTaskSetting.filenametype.AddDateTime : clsDownTaskSetting.filenametype.Unchanged);
+            clsDownTaskSetting.Instance.DownloadFileNameType = (chkAddDateTime.Checked ? clsDownTaskSetting.filenametype.AddDateTime : clsDownTaskSetting.filenametype.NoAdd);
             clsDownTaskSetting.Instance.EncodeType = (clsDownTaskSetting.encodetype)cbEncode.SelectedIndex;
             clsDownTaskSetting.Instance.UseDobleQuo = chkUseDobleQuo.Checked;
             clsDownTaskSetting.Instance.OutputItemNm = chkOutputItemNm.Checked;
             clsDownTaskSetting.Instance.ErrorFolder = txtErrorFolder.Text;
             clsDownTaskSetting.Instance.ErrorDays = (int)numErrorDays.Value;
             clsDownTaskSetting.Instance.OutputErrorLog = chkErrorLog.Checked;
-            clsDownTaskSetting.Instance.JobType = (rbTime.Checked ? clsDownTaskSetting.jobtype.SpecifyTime : clsDownTaskSetting.jobtype.RunOnInterval);
+            clsDownTaskSetting.Instance.JobType = (rbTime.Checked ? clsDownTaskSetting.jobtype.DateTime : clsDownTaskSetting.jobtype.Interval);
             clsDownTaskSetting.Instance.TimeUnitType = (rbMinute.Checked ? clsDownTaskSetting.timeunittype.Minute : clsDownTaskSetting.timeunittype.Hour);
             clsDownTaskSetting.Instance.TimeInterval = (int)numTime.Value;
             List<string> lsAlarmTimeString = new List<string>();
