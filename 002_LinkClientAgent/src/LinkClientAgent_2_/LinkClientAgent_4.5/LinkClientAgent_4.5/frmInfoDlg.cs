@@ -125,6 +125,12 @@ namespace LinkClientAgent
                 }
             }
 
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+            {
+                // Win32 API の無い環境(Mono)では親フォームの中央に置く
+                this.Location = new Point(this.Owner.Left + (this.Owner.Width - this.Width) / 2, this.Owner.Top + (this.Owner.Height - this.Height) / 2);
+                return;
+            }
             Win32Native.RECT ownerRect = Win32Native.GetWindowRect(this.Owner.Handle);
             Win32Native.RECT childRect = Win32Native.GetWindowRect(this.Handle);
 
