@@ -74,6 +74,23 @@ namespace Tests
         }
 
         /// <summary>
+        /// 利用者のクリックと同じく Click イベントを起こす(RoundButton など)
+        /// </summary>
+        public static void Click(Control c)
+        {
+            typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(c, new object[] { EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// 名前でコントロールを探す
+        /// </summary>
+        public static T Find<T>(Control c, string strName) where T : Control
+        {
+            return All(c).OfType<T>().First(x => x.Name == strName);
+        }
+
+        /// <summary>
         /// コントロールを子孫までたどる
         /// </summary>
         public static IEnumerable<Control> All(Control c)
