@@ -460,7 +460,7 @@ namespace LinkClientAgent
                             }
                             else
                             {
-                                tColumns[intColumn].Width = 0;
+                                tColumns[intColumn].Width = tColumns[intColumn].MinimumWidth;    // Windows では 0 は最小幅になる (Mono は例外)
                                 intNoData++;
                             }
                         }

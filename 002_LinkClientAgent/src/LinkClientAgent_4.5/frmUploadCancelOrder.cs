@@ -278,7 +278,7 @@ namespace LinkClientAgent
                             }
                             else
                             {
-                                dgvClms[i].Width = 0;
+                                dgvClms[i].Width = dgvClms[i].MinimumWidth;    // Windows では 0 は最小幅になる (Mono は例外)
                                 intDefColumns++;
                             }
                         }

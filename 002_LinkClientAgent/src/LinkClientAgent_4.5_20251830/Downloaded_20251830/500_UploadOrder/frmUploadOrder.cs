@@ -838,7 +838,7 @@ namespace LinkClientAgent
         {
             if (m_blnAuto) { return; }
             imProgress.Visible = strState.Equals("NORMAL");
-            if (pbProgress.IsHandleCreated)
+            if (pbProgress.IsHandleCreated && Environment.OSVersion.Platform == PlatformID.Win32NT)    // Win32 API の無い環境(Mono)では枠色を変えない
             {
                 uint uintParam = PBST_NORMAL;
                 if (strState == "ERROR")
@@ -1682,7 +1682,7 @@ namespace LinkClientAgent
                             }
                             else
                             {
-                                def[i].Width = 0;
+                                def[i].Width = def[i].MinimumWidth;    // Windows では 0 は最小幅になる (Mono は例外)
                                 intInvalCnt++;
                             }
                         }
