@@ -460,7 +460,7 @@ namespace LinkClientAgent
                             }
                             else
                             {
-                                tColumns[intColumn].Width = tColumns[intColumn].MinimumWidth;    // Windows では 0 は最小幅になる (Mono は例外)
+                                tColumns[intColumn].Width = tColumns[intColumn].MinimumWidth;    // Windows は 0 を最小幅にする。Mono は例外
                                 intNoData++;
                             }
                         }

@@ -278,7 +278,7 @@ namespace LinkClientAgent
                             }
                             else
                             {
-                                dgvClms[i].Width = dgvClms[i].MinimumWidth;    // Windows では 0 は最小幅になる (Mono は例外)
+                                dgvClms[i].Width = dgvClms[i].MinimumWidth;    // Windows は 0 を最小幅にする。Mono は例外
                                 intDefColumns++;
                             }
                         }
