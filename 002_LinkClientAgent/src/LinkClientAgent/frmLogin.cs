@@ -176,7 +176,7 @@ namespace LinkClientAgent
                 return;
             }
 
-            this.Enabled = false;
+            btnLogin.Enabled = false;
             try
             {
                 clsConnect cn = new clsConnect(true);
@@ -230,7 +230,7 @@ namespace LinkClientAgent
             }
             finally
             {
-                this.Enabled = true;
+                btnLogin.Enabled = true;
             }
         }
         #endregion
