@@ -498,6 +498,7 @@ namespace LinkClientAgent
                         //連携中止の際は終了
                         if (cf.MultipleSlipAactionNew != (int)frmUpTaskSetting.eMultipleSlipAction.Stop) { continue; }
                         //連携Formの結果を中止に設定
+                        m_blnAutoClose = true; // 中止の結果で閉じられるように (Mono は DialogResult の設定で FormClosing を呼ぶ)
                         DialogResult = DialogResult.Abort;
                         return -1;
                     }
