@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
@@ -13,6 +14,7 @@ namespace LinkClientAgent
     {
         #region "定数"
         private const string SETTING_FILE = "Login.config";
+        private const string AP_FILE = "LinkClientAgent.exe";
         // パスワード暗号化のキーと初期化ベクトル(16文字)
         private const string AES_KEY = "LinkClientAgent0";
         private const string AES_IV = "0tnegAtneilCkniL";
@@ -201,6 +203,16 @@ namespace LinkClientAgent
                     {
                         return;
                     }
+                }
+
+                // プログラム更新(新しい版をダウンロードできたら ApUpdater に置き換えさせて終了する)
+                if (await cn.GetApVersion(AP_FILE) && cn.ApUpdate > File.GetLastWriteTime(Application.ExecutablePath) && cn.DownloadAp(AP_FILE) && cn.IsReadyToUpdate)
+                {
+                    string[] strArgs = Environment.GetCommandLineArgs();
+                    Process.Start(new ProcessStartInfo(Path.Combine(Application.StartupPath, "ApUpdater.exe"), string.Format("{0} {1} {2} \"-Arg '{3}'\"",
+                        AP_FILE, Process.GetCurrentProcess().Id, 10000, string.Join(" ", strArgs, 1, strArgs.Length - 1))) { WorkingDirectory = Application.StartupPath });
+                    this.Close();
+                    return;
                 }
 
                 // 認証

@@ -569,6 +569,7 @@ namespace LinkClientAgent
                 if(strSha1.Equals(strApHash))
                 {
                     blnRes = true;
+                    blnIsReadyToUpdate = true;
                 }else{
                     //ダウンロードしたファイルを削除
                     File.Delete(strDownloadApFileName);
