@@ -178,7 +178,7 @@ namespace LinkClientAgent
                 return;
             }
 
-            this.Enabled = false;
+            btnLogin.Enabled = false;
             try
             {
                 clsConnect cn = new clsConnect(true);
@@ -242,7 +242,7 @@ namespace LinkClientAgent
             }
             finally
             {
-                this.Enabled = true;
+                btnLogin.Enabled = true;
             }
         }
         #endregion
