@@ -49,6 +49,7 @@ namespace LinkClientAgent
             this.txtUploadFile.Name = "txtUploadFile";
             this.txtUploadFile.Size = new System.Drawing.Size(680, 26);
             this.txtUploadFile.TabIndex = 47;
+            this.txtUploadFile.Leave += new System.EventHandler(this.txtUploadFile_Leave);
             // 
             // dgvCsvData
             // 
