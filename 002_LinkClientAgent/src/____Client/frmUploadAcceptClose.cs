@@ -442,7 +442,7 @@ namespace LinkClientAgent
                             else
                             {
                                 //励行列は0サイズで未表示
-                                clms[i].Width = 0;
+                                clms[i].Width = clms[i].MinimumWidth;    // Windows は 0 を最小幅にする。Mono は例外
                                 intNoUse++;
                             }
                         }

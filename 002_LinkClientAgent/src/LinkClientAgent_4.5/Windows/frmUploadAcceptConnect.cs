@@ -444,7 +444,7 @@ namespace LinkClientAgent
                             }
                             else
                             {
-                                dgvClmUpload[icnt].Width = 0;
+                                dgvClmUpload[icnt].Width = dgvClmUpload[icnt].MinimumWidth;    // Windows は 0 を最小幅にする。Mono は例外
                                 intUnImp++;
                             }
                         }
