@@ -756,8 +756,10 @@ namespace PlatformStub
             return true;
         }
 
+        /// <summary>日付を yyyy-MM-dd に (クライアントは CSV の日付を yyyyMMdd で送る)</summary>
         private static string NormDate(string strDate) =>
-            DateTime.TryParse(strDate, CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime dt) ? dt.ToString("yyyy-MM-dd") : (strDate ?? string.Empty);
+            DateTime.TryParse(strDate, CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime dt)
+            || DateTime.TryParseExact(strDate, "yyyyMMdd", CultureInfo.InvariantCulture, DateTimeStyles.None, out dt) ? dt.ToString("yyyy-MM-dd") : (strDate ?? string.Empty);
 
         /// <summary>rownum 件まで (数でなければ全件)</summary>
         private static IEnumerable<T> Limit<T>(IEnumerable<T> src, string strRownum) => int.TryParse(strRownum, out int n) && n > 0 ? src.Take(n) : src;
