@@ -238,7 +238,6 @@ namespace LinkClientAgent
                 });
                 m_cn = cn;
                 m_intResult = 0;
-                this.Enabled = true;    // Mono は無効のフォームを閉じない
                 this.Close();
             }
             finally
