@@ -1590,7 +1590,7 @@ namespace LinkClientAgent
                             }
                             if (dr.Field<int>("CsvColumnIdx") < 0 && strVal.Equals(string.Empty))
                             {
-                                columns[idx].Width = 0;
+                                columns[idx].Width = columns[idx].MinimumWidth;    // Windows は 0 を最小幅にする。Mono は例外
                                 clmCnt++;
                             }
                             else if (dr["Width"] != DBNull.Value)

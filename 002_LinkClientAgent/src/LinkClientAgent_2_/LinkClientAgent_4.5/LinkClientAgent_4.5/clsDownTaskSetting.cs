@@ -262,7 +262,7 @@ namespace LinkClientAgent
         public static void SaveToXmlFile(string strFileName)
         {
             string strSetting = GetSettingFullPath(strFileName);
-            tools.SafeCreateDirectory(GetSettingPath());
+            tools.SafeCreateDirectory(tools.GetSettingPath());
             using (StreamWriter sw = new StreamWriter(
                 strSetting, false, new UTF8Encoding(false)))
             {

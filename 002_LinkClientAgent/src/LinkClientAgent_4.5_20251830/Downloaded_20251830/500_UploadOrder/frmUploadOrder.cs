@@ -1683,7 +1683,7 @@ namespace LinkClientAgent
                             }
                             else
                             {
-                                def[i].Width = 0;
+                                def[i].Width = def[i].MinimumWidth;    // Windows は 0 を最小幅にする。Mono は例外
                                 intInvalCnt++;
                             }
                         }

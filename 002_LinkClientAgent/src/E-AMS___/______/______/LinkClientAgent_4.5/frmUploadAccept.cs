@@ -710,7 +710,7 @@ namespace LinkClientAgent
                             }
                             else
                             {
-                                dgvClms[idx].Width = 0; // 未設定対象項目は非表示
+                                dgvClms[idx].Width = dgvClms[idx].MinimumWidth; // 未設定対象項目は非表示 (Windows は 0 を最小幅にする。Mono は例外)
                                 cntNoSet++;
                             }
                             
