@@ -1683,7 +1683,7 @@ namespace LinkClientAgent
                             }
                             else
                             {
-                                def[i].Width = def[i].MinimumWidth;    // Windows は 0 を最小幅にする。Mono は例外
+                                def[i].Width = def[i].MinimumWidth;    // Windows では 0 は最小幅になる (Mono は例外)
                                 intInvalCnt++;
                             }
                         }
