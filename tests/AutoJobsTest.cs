@@ -37,13 +37,13 @@ namespace Tests
         /// <summary>
         /// アップロード処理の設定 (取込 in/ の in_*.csv、取込済み done/、エラー err/、エラーのファイルを飛ばす) と取込ファイル
         /// </summary>
-        private static string SetUpUpload(string strName, string strGood, string strBad)
+        private static string SetUpUpload(string strName, string strGood, string strBad, int intAction = (int)frmUpTaskSetting.eMultipleSlipAction.SkipErrorFile)
         {
             string strRoot = Path.Combine(Path.GetTempPath(), "auto_" + Guid.NewGuid().ToString("N"));
             clsUpTaskSetting cf = clsUpTaskSetting.Instance = new clsUpTaskSetting
             {
                 AutoLink = true, LinkFolder = NewFolder(strRoot, "in"), UploadFile = "in_*", ProcessedFolder = NewFolder(strRoot, "done"), ErrorFolder = NewFolder(strRoot, "err"),
-                OutputProcessedLog = true, OutputErrorLog = true, MultipleSlipAactionNew = (int)frmUpTaskSetting.eMultipleSlipAction.SkipErrorFile
+                OutputProcessedLog = true, OutputErrorLog = true, MultipleSlipAactionNew = intAction
             };
             clsUpTaskSetting.SaveToXmlFile(strName);
             File.WriteAllText(Path.Combine(cf.LinkFolder, "in_1good.csv"), strGood, SJIS);
@@ -142,6 +142,32 @@ namespace Tests
                         "伝票,明細,受入日,数量\r\nPO0001,9,2025/04/11,60\r\n");
 
                     AssertUploaded(strRoot, RunAuto(new frmUploadReceive(cn, true)));
+                });
+            }
+        }
+
+        /// <summary>
+        /// エラー時の処理「連携を中止する」: 最初のエラーのファイルで Abort を返し (frmTask は自動連携を止める)、後のファイルは取込フォルダに残す
+        /// </summary>
+        [Fact]
+        public void UploadStopsAtFirstErrorFile()
+        {
+            using (var pf = new Platform())
+            {
+                Ui.Run(async () =>
+                {
+                    clsConnect cn = await pf.LoginAsync();
+                    SavePattern(frmUploadReceive.PATTERN_FILE, string.Empty, "s_order_slip_no", "s_order_d_no", "receive_date", "receive_amount");
+                    string strRoot = SetUpUpload(clsUpTaskSetting.UP_RECEIVE, "伝票,明細,受入日,数量\r\nPO0001,1,2025/04/11,60\r\n", "伝票,明細,受入日,数量\r\nPO0001,9,2025/04/11,60\r\n",
+                        (int)frmUpTaskSetting.eMultipleSlipAction.Stop);
+                    File.SetLastWriteTime(Path.Combine(strRoot, "in", "in_1good.csv"), DateTime.Now.AddMinutes(1));
+
+                    using (Form frm = new frmUploadReceive(cn, true))
+                    {
+                        Assert.Equal(DialogResult.Abort, frm.ShowDialog());
+                    }
+                    Assert.Single(Directory.GetFiles(Path.Combine(strRoot, "err"), "in_2bad_*.csv.Error"));
+                    Assert.True(File.Exists(Path.Combine(strRoot, "in", "in_1good.csv")));
                 });
             }
         }
