@@ -169,6 +169,9 @@ namespace Tests
             Ui.Click(Ui.Find<RoundButton>(frm, "btnConfig"));
             frmConfig cfg = Application.OpenForms.OfType<frmConfig>().Last();
             Ui.Find<CheckBox>(cfg, "chkUseHeader").Checked = blnHeader;
+            // 前に保存された列設定によらず連番から始める
+            Ui.Click(Ui.Find<RoundButton>(cfg, "btnReSet"));
+            Ui.Click(Ui.Find<RoundButton>(cfg, "btnSetSeqNo"));
             DataGridView dgv = Ui.Find<DataGridView>(cfg, "dgvClmIdx");
             for (int i = 0; astrMap != null && i < astrMap.Length; i++)
             {

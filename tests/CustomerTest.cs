@@ -113,10 +113,10 @@ namespace Tests
         [Fact]
         public void LoginClosesFormAndHandsConnection()
         {
-            frmLogin.SaveSetting(new frmLogin.clsSettings { CorpId = "corp1", UserId = "user1", UserPassword = "pass1", ClientId = "client1", ClientPassword = "secret1" });
             using (var pf = new Platform())
             using (var f = new frmLogin())
             {
+                frmLogin.SaveSetting(new frmLogin.clsSettings { CorpId = "corp1", UserId = "user1", UserPassword = "pass1", ClientId = "client1", ClientPassword = "secret1" });
                 Ui.Run(async () =>
                 {
                     f.Show();

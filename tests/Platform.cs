@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using LinkClientAgent;
@@ -21,6 +22,8 @@ namespace Tests
         {
             Server = PlatformServer.Start(new[] { "--port", "0", "--data", "example-data.json" }.Concat(args).ToArray());
             Environment.SetEnvironmentVariable("LINKCLIENTAGENT_API_URL", Server.BaseUrl.TrimEnd('/'));
+            // 設定フォルダ (ApplicationData) もテストごとに空から始める
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), "cfg_" + Guid.NewGuid().ToString("N")));
         }
 
         /// <summary>
