@@ -226,6 +226,7 @@ namespace LinkClientAgent
                 });
                 m_cn = cn;
                 m_intResult = 0;
+                this.Enabled = true;    // Mono は無効なフォームを閉じない
                 this.Close();
             }
             finally
