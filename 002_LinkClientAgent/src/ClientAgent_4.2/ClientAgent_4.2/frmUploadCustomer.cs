@@ -396,7 +396,7 @@ namespace LinkClientAgent
                             }
                             else
                             {
-                                dvClm[intL].Width = 0;
+                                dvClm[intL].Width = dvClm[intL].MinimumWidth;  // Mono は最小幅未満で例外 (.NET は最小幅に丸める)
                                 intCnt++;
                             }
                         }

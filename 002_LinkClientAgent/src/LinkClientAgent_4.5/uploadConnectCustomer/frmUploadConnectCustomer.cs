@@ -389,7 +389,7 @@ namespace LinkClientAgent
                             }
                             else
                             {
-                                dgvcCol[intCol].Width = 0;
+                                dgvcCol[intCol].Width = dgvcCol[intCol].MinimumWidth;  // Mono は最小幅未満で例外 (.NET は最小幅に丸める)
                                 ++intDef; 
                             }
                         }

@@ -184,7 +184,7 @@ namespace LinkClientAgent
             dgvClmIdx.Rows.AddRange(rows);
 
             // ゼロ詰め桁数を非表示
-            dgvClmIdx.Columns[(int)eColIdx.ZeroPadNum].ReadOnly = true;
+            foreach (DataGridViewRow r in dgvClmIdx.Rows) r.Cells[(int)eColIdx.ZeroPadNum].ReadOnly = true;  // Mono では列の ReadOnly がセルの設定に勝つため、セルごとに設定
             dgvClmIdx.Columns[(int)eColIdx.ZeroPadNum].DefaultCellStyle.BackColor = Color.LightGray;
 
             // コントロール表示
@@ -195,7 +195,7 @@ namespace LinkClientAgent
             }
 
             // 固定値を非表示
-            dgvClmIdx.Columns[(int)eColIdx.DefVal].ReadOnly = true;
+            foreach (DataGridViewRow r in dgvClmIdx.Rows) r.Cells[(int)eColIdx.DefVal].ReadOnly = true;  // Mono では列の ReadOnly がセルの設定に勝つため、セルごとに設定
             dgvClmIdx.Columns[(int)eColIdx.DefVal].DefaultCellStyle.BackColor = Color.LightGray;
 
             // コントロール表示
