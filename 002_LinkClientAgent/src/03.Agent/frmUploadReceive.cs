@@ -1590,7 +1590,7 @@ namespace LinkClientAgent
                             }
                             if (dr.Field<int>("CsvColumnIdx") < 0 && strVal.Equals(string.Empty))
                             {
-                                columns[idx].Width = 0;
+                                columns[idx].Width = columns[idx].MinimumWidth;  // Mono は最小幅未満で例外 (.NET は最小幅に丸める)
                                 clmCnt++;
                             }
                             else if (dr["Width"] != DBNull.Value)

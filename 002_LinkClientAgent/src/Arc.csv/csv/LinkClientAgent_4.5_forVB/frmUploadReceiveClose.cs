@@ -500,7 +500,7 @@ namespace LinkClientAgent
                             }
                             else
                             {
-                                cells[i].Width = 0;
+                                cells[i].Width = cells[i].MinimumWidth;  // Mono は最小幅未満で例外 (.NET は最小幅に丸める)
                                 ++dc;
                             }
                         }
