@@ -98,13 +98,13 @@ namespace Tests
 
         /// <summary>
         /// 受入登録: ヘッダ行を飛ばし外部受入IDをゼロ詰めして登録。出荷の無い明細は即仕入で出荷ごと登録し、
-        /// 残りを再受入、完了区分 1 の明細は受入完了になる
+        /// 残りを再受入、完了区分 1 の明細は受入完了、検収の列がある明細は検収メッセージ付きで検収になる
         /// </summary>
         [Fact]
         public void UploadReceiveRegistersImmediateAndCloses()
         {
-            string strCsv = Temp(".csv", "伝票,明細,受入日,数,単位,単価,金額,外部ID,完了\r\n"
-                + "PO0001,1,2025/04/12,30,,,,R1,1\r\nPO0002,1,2025/04/20,50,個,10,500,R2,\r\n");
+            string strCsv = Temp(".csv", "伝票,明細,受入日,数,単位,単価,金額,外部ID,完了,検収メッセージ\r\n"
+                + "PO0001,1,2025/04/12,30,,,,R1,1,MEMO-A1\r\nPO0002,1,2025/04/20,50,個,10,500,R2,,\r\n");
             using (var pf = new Platform())
             using (var dlg = new Dialogs())
             {
@@ -113,13 +113,15 @@ namespace Tests
                     clsConnect cn = await pf.LoginAsync();
                     await cn.UploadCustomer("{\"response_type\":\"json\",\"customer_info\":[{\"customer_cd\":\"SUP001\",\"sellbuy_flg\":\"2\",\"customer_name\":\"サンプル\"}]}");
                     await cn.UploadOrder("{\"response_type\":\"json\",\"order_info\":[{\"s_order_slip_no\":\"PO0002\",\"supplier_cd\":\"SUP001\",\"order_detail_info\":[{\"s_order_d_no\":\"1\"}]}]}");
+                    cn.Debug = true;
                     using (var f = new frmUploadReceive(cn))
                     {
                         f.Show();
                         MapAndImport(f, strCsv, true, new[] { "0", "1" }, new[] { "1", "2" }, new[] { "2", "3" }, new[] { "3", "4" }, new[] { "4", "5" },
-                            new[] { "5", "6" }, new[] { "6", "7" }, new[] { "10", "8", "6" }, new[] { "12", "9" });
+                            new[] { "5", "6" }, new[] { "6", "7" }, new[] { "10", "8", "6" }, new[] { "12", "9" }, new[] { "13", "10" });
                         Ui.Find<CheckBox>(f, "cbImmediateUpload").Checked = true;
-                        Assert.Equal("アップロード成功しました。(即仕入)(再受入)(受入完了)", await dlg.Click(f, "btnUpload"));
+                        Assert.Equal("アップロード成功しました。(即仕入)(再受入)(受入完了)(検収)", await dlg.Click(f, "btnUpload"));
+                        Assert.Contains("\"message\":\"MEMO-A1\"", Ui.Find<TextBox>(f.OwnedForms.OfType<frmDebug>().Single(), "txtRequest").Text);   // 最後の要求 (検収)
                     }
                     Assert.Contains(",20250412,30,0000R1,", await History(cn, dlg, "PO0001"));
                     Assert.Contains(",20250420,50,0000R2,", await History(cn, dlg, "PO0002"));

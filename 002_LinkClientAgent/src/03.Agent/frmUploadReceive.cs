@@ -216,6 +216,7 @@ namespace LinkClientAgent
             this.pnlProgress.Dock = DockStyle.Fill;
             this.m_blnWidthChanging = false;
 
+            clsUploadReceiveSetting.LoadFromXmlFile();
             txtUploadFile.Text = clsUploadReceiveSetting.Instance.UploadFile;
 
             // 画面のサイズを記憶したサイズに設定
@@ -610,7 +611,7 @@ namespace LinkClientAgent
                                     break;
                                 default:
                                     string acc = "acc_" + p.Name;
-                                    if (dgvUpload.Columns.Contains(p.Name))
+                                    if (dgvUpload.Columns.Contains(p.Name) && !dgvUpload.Columns.Contains(acc))
                                     {
                                         p.SetValue(rcc, dr.Cells[p.Name].Value.ToString());
                                     }
@@ -1125,7 +1126,7 @@ namespace LinkClientAgent
                                     break;
                                 default:
                                     string acc = "acc_" + p.Name;
-                                    if (dgvUpload.Columns.Contains(p.Name))
+                                    if (dgvUpload.Columns.Contains(p.Name) && !dgvUpload.Columns.Contains(acc))
                                     {
                                         p.SetValue(ioa, dr.Cells[p.Name].Value.ToString());
                                     }
