@@ -459,14 +459,14 @@ namespace PlatformStub
             return Ok();
         }
 
-        /// <summary>[P25] 受入履歴: order_info, receive_date_from/to, rownum</summary>
+        /// <summary>[P25] 受入履歴: order_info, receive_date_from/to, rownum。明細の項目に出荷 (受注企業名・担当者) を重ねる</summary>
         private JObject PostReceivedHistory(Req r)
         {
             JObject b = r.Json;
             var ja = new JArray(Limit(m_lsReceipts
                 .Where(x => MatchOrderInfo(b, x))
                 .Where(x => InRange(S(x, "receive_date"), S(b, "receive_date_from"), S(b, "receive_date_to"))), S(b, "rownum"))
-                .Select(x => Merge(LineView(S(x, "s_order_slip_no"), S(x, "s_order_d_no")), x)));
+                .Select(x => Merge(Merge(LineView(S(x, "s_order_slip_no"), S(x, "s_order_d_no")), LineShipments(S(x, "s_order_slip_no"), S(x, "s_order_d_no")).LastOrDefault()?.J), x)));
             return Ok(new JObject { ["item_count"] = ja.Count, ["receive_info"] = ja });
         }
 

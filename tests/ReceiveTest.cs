@@ -210,7 +210,7 @@ namespace Tests
                         Ui.Find<TextBox>(f, "textBoxDNo").Text = "2";
                         Assert.Equal("ダウンロード完了しました。", await dlg.Click(f, "btnDownload"));
                     }
-                    Assert.StartsWith("PO0001,2,", dlg.Saved);
+                    Assert.StartsWith("PO0001,2,,,株式会社サンプル製作所,山田 太郎,", dlg.Saved);
                     Assert.EndsWith(",20250413,4,,", dlg.Saved.Trim());
                 });
             }
