@@ -30,6 +30,7 @@ namespace LinkClientAgent
             // 起動時に自動連携を開始
             if (cn.AutoExec)
             {
+                cn.AutoExec = false;
                 btnAuto_Click(sender, e);
             }
         }

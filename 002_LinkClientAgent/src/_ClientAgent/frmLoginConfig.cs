@@ -94,6 +94,7 @@ namespace LinkClientAgent
                         txtClientPassword.UseSystemPasswordChar = false;
                         txtClientPassword.Text = (string)iObj.GetData(DataFormats.Text);
                         txtClientPassword.SelectionStart = txtClientPassword.Text.Length;
+                        e.Handled = true;
                         return;
                     }
                 }
@@ -105,6 +106,7 @@ namespace LinkClientAgent
                         txtClientPassword.UseSystemPasswordChar = false;
                         txtClientPassword.Text = e.KeyChar.ToString();
                         txtClientPassword.SelectionStart = txtClientPassword.Text.Length;
+                        e.Handled = true;
                         return;
                     }
                     else if (this.checkBS(e.KeyChar))

@@ -774,7 +774,7 @@ namespace LinkClientAgent
         {
             if (Debug == true && blnDisp == true)
             {
-                if (m_fDebug == null || m_fDebug.IsDisposed == true)
+                if (m_fDebug == null || m_fDebug.IsDisposed == true || m_fDebug.Owner != frmOwner)
                 {
                     m_fDebug = new frmDebug();
                 }
