@@ -122,6 +122,10 @@ namespace ApUpdater
                     }
                     catch (Exception ex)
                     {
+                        if (!File.Exists(strOldAppFile) && File.Exists(strOldAppFile + "_back"))
+                        {
+                            File.Move(strOldAppFile + "_back", strOldAppFile);
+                        }
                         MessageBox.Show("アプリケーションの更新に失敗しました。" + System.Environment.NewLine + intAppId.ToString()
                                                                            + System.Environment.NewLine + intWaitMilSec.ToString()
                                                                            + System.Environment.NewLine + ex.Message
