@@ -164,9 +164,9 @@ namespace LinkClientAgent
                                             strvalue = strvalue.Replace("\r", string.Empty).Replace("\n", string.Empty).Trim();
                                         }
 
-                                        if (blnUseDobleQuo == true)
+                                        if (blnUseDobleQuo == true || strvalue.Contains(",") || strvalue.Contains("\""))
                                         {
-                                            strvalue = "\"" + strvalue + "\"";
+                                            strvalue = "\"" + strvalue.Replace("\"", "\"\"") + "\"";
                                         }
                                         sbDetailLine.Append(strvalue);
                                         blnFirst2 = false;
