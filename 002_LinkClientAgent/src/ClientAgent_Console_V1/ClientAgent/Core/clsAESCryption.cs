@@ -64,8 +64,8 @@ namespace LinkClientAgent
                         using (CryptoStream csEncrypt = new CryptoStream(msEncrypt, decryptor, CryptoStreamMode.Read))
                         using (StreamReader swEncrypt = new StreamReader(csEncrypt))
                         {
-                            //Read the first line from the stream.
-                            text = swEncrypt.ReadLine();
+                            //Read all data from the stream.
+                            text = swEncrypt.ReadToEnd();
 
                         }
 
