@@ -299,7 +299,7 @@ namespace LinkClientAgent
                                 break;
                             }
 
-                            break;
+                            continue;
                         }
 
                         intRtn = await AutoUploadAccept();
