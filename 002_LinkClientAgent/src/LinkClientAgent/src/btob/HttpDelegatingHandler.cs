@@ -41,8 +41,10 @@ namespace LinkClientAgent {
                 for (Exception exception = ex; exception != null; exception = exception.InnerException) {
                     Console.WriteLine("例外メッセージ: {0} ", exception.Message);
                 }
+                throw;
             } catch (TaskCanceledException ex) {
                 Console.WriteLine("例外メッセージ: {0} ", ex.Message);
+                throw;
             }
             return response;
         }
