@@ -325,7 +325,7 @@ namespace LinkClientAgent
                 }
 
                 // 取込全行0チェック
-                if (this.m_results == null || this.m_results.Count - (blnHeaderSkip ? 1 : 0) == 0)
+                if (this.m_results == null || this.m_results.Count - (blnHeaderSkip ? 1 : 0) <= 0)
                 {
                     if (blnLoading || this.m_results != null) tools.SetErrMsg("取込行がありません。", "取込エラー", string.Empty, this);
                     
