@@ -184,7 +184,7 @@ namespace LinkClientAgent
                     }
                 }
 
-                if ((m_results == null) || (m_results.Count - (blnUseHeader ? 1 : 0) == 0))
+                if ((m_results == null) || (m_results.Count - (blnUseHeader ? 1 : 0) <= 0))
                 {
                     if (blnLoading || (m_results != null)) tools.SetErrMsg("取込行がありません。", "取込エラー", string.Empty, this);
                     return false;
