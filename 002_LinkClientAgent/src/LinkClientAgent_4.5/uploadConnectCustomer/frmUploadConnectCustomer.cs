@@ -274,7 +274,7 @@ namespace LinkClientAgent
                         blnTitle = i.Equals(1);
                     }
                 }
-                if (m_results == null || m_results.Count - (blnTitle ? 1 : 0) == 0)
+                if (m_results == null || m_results.Count - (blnTitle ? 1 : 0) <= 0)
                 {
                     if (blnLoading || m_results != null)
                     {
