@@ -580,7 +580,7 @@ namespace LinkClientAgent
             foreach (DataGridViewRow dgr in dgvUpload.Rows)
             {
                 intRowIndex++;
-                string strRegType = dgr.Cells["link_kbn"].Value.ToString();
+                string strRegType = Convert.ToString(dgr.Cells["link_kbn"].Value);
                 if (!strRegType.Equals("0") && !strRegType.Equals("1")) { blnErr = true; }
                 if (blnErr) break;
             }
@@ -1334,7 +1334,7 @@ namespace LinkClientAgent
                 {
                     if (!Decralation.dicFileEntity.ContainsKey(oa.order_detail_upload_file_name))
                     {
-                        using (var stream = new FileStream(oa.order_detail_upload_file_name, FileMode.Open))
+                        using (var stream = new FileStream(oa.order_detail_upload_file_name, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                         {
                             byte[] bytes = new byte[stream.Length];
                             stream.Read(bytes, 0, bytes.Length);
