@@ -121,8 +121,10 @@ namespace LinkClientAgent
             int w = tab.TabPages[tab.SelectedIndex].Size.Width;
             int h = tab.TabPages[tab.SelectedIndex].Size.Height;
 
+            Image oldImage = tab.TabPages[tab.SelectedIndex].BackgroundImage;
             tab.TabPages[tab.SelectedIndex].BackgroundImage =
                 new Bitmap(w, h);
+            if (oldImage != null) oldImage.Dispose();
             Graphics g = Graphics.FromImage(
                 tab.TabPages[tab.SelectedIndex].BackgroundImage);
             g.DrawImage(this.BackgroundImage, 0, 0, w, h);
