@@ -606,7 +606,7 @@ namespace LinkClientAgent
                     blnFlg = CheckResult(rb, "[P07] 発注データ作成");
 
                     OutputErrorList(rb, "[P07] 発注データ作成");
-                    intFlg = 0;
+                    if (blnFlg) { intFlg = 0; }
 
                 }
                 else
