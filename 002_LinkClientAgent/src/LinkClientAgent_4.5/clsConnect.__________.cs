@@ -167,9 +167,9 @@ namespace LinkClientAgent
                                             WriteString = WriteString.Replace("\r", string.Empty).Replace("\n", string.Empty).Trim();
                                         }
 
-                                        if (blnUseDobleQuo)
+                                        if (blnUseDobleQuo || WriteString.Contains(",") || WriteString.Contains("\""))
                                         {
-                                            WriteString = "\"" + WriteString + "\"";
+                                            WriteString = "\"" + WriteString.Replace("\"", "\"\"") + "\"";
                                         }
                                         sbInnerDetail.Append(WriteString);
                                         blnFirstDetail = false;

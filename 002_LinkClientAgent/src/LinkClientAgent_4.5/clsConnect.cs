@@ -123,7 +123,7 @@ namespace LinkClientAgent
 										strReplace = info.GetValue(v).ToString();
 										strReplace = strReplace.Replace("\r", string.Empty).Replace("\n", string.Empty).Trim();
 									}
-									if (blnUseDobleQuo) strReplace = "\"" + strReplace + "\"";
+									if (blnUseDobleQuo || strReplace.Contains(",") || strReplace.Contains("\"")) strReplace = "\"" + strReplace.Replace("\"", "\"\"") + "\"";
 									sb_lineData.Append(strReplace);
 									flg_lineData = false;
 
@@ -475,7 +475,7 @@ namespace LinkClientAgent
 										strReplace = info.GetValue(v).ToString();
 										strReplace = strReplace.Replace("\r", string.Empty).Replace("\n", string.Empty).Trim();
 									}
-									if (blnUseDobleQuo) strReplace = "\"" + strReplace + "\"";
+									if (blnUseDobleQuo || strReplace.Contains(",") || strReplace.Contains("\"")) strReplace = "\"" + strReplace.Replace("\"", "\"\"") + "\"";
 									sb_lineData.Append(strReplace);
 									flg_lineData = false;
 

@@ -390,7 +390,7 @@ namespace LinkClientAgent
                                             strVal = strVal.Replace("\r", string.Empty).Replace("\n", string.Empty).Trim();
                                         }
 
-                                        if (blnUseDobleQuo) { strVal = "\"" + strVal + "\""; }
+                                        if (blnUseDobleQuo || strVal.Contains(",") || strVal.Contains("\"")) { strVal = "\"" + strVal.Replace("\"", "\"\"") + "\""; }
                                         sbItemVal.Append(strVal);
                                         blnFirstVal = false;
 

@@ -204,9 +204,9 @@ namespace LinkClientAgent
                                                     tempProp4 = orderDetailInfoProp.GetValue(orderDetailInfo_item).ToString();
                                                     tempProp4 = tempProp4.Replace("\r", string.Empty).Replace("\n", string.Empty).Trim();
                                                 }
-                                                if (blnUseDobleQuo)
+                                                if (blnUseDobleQuo || tempProp4.Contains(",") || tempProp4.Contains("\""))
                                                 {
-                                                    tempProp4 = "\"" + tempProp4 + "\"";
+                                                    tempProp4 = "\"" + tempProp4.Replace("\"", "\"\"") + "\"";
                                                 }
                                                 strb2.Append(tempProp4);
                                                 blnHeadFlg4 = false;
@@ -226,9 +226,9 @@ namespace LinkClientAgent
                                             tempProp3 = orderInfoProp.GetValue(orderInfo_item).ToString();
                                             tempProp3 = tempProp3.Replace("\r", string.Empty).Replace("\n", string.Empty).Trim();
                                         }
-                                        if (blnUseDobleQuo)
+                                        if (blnUseDobleQuo || tempProp3.Contains(",") || tempProp3.Contains("\""))
                                         {
-                                            tempProp3 = "\"" + tempProp3 + "\"";
+                                            tempProp3 = "\"" + tempProp3.Replace("\"", "\"\"") + "\"";
                                         }
                                         strb1.Append(tempProp3);
 
