@@ -84,7 +84,7 @@ namespace LinkClientAgent {
             //パラメータを'x-www-form-urlencoded'"の形式に変換
             string strRequestBody = "";
             foreach (string strKey in dic.Keys) {
-                strRequestBody += String.Format("{0}={1}&", strKey, dic[strKey]);
+                strRequestBody += String.Format("{0}={1}&", Uri.EscapeDataString(strKey), Uri.EscapeDataString(dic[strKey] ?? ""));
             }
             httpClient.DefaultRequestHeaders.Clear();
             StringContent content = new StringContent(strRequestBody, Encoding.UTF8, "application/x-www-form-urlencoded");
