@@ -666,7 +666,7 @@ namespace LinkClientAgent
                 foreach (DataGridViewRow dgr in dgvUpload.Rows)
                 {
                     intRowIndex++;
-                    string strRegType = dgr.Cells["link_kbn"].Value.ToString();
+                    string strRegType = Convert.ToString(dgr.Cells["link_kbn"].Value);
                     if (!strRegType.Equals("0") && !strRegType.Equals("1")) { blnErr = true; }
                     if (blnErr) break;
                 }
