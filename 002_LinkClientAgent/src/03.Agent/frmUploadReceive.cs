@@ -1478,7 +1478,7 @@ namespace LinkClientAgent
                 }
 
                 // 取込できる件数がないか判定
-                if (m_results == null || m_results.Count - (blnUseHeader == true ? 1 : 0) == 0)
+                if (m_results == null || m_results.Count - (blnUseHeader == true ? 1 : 0) <= 0)
                 {
                     if (blnLoading || m_results != null)
                     {

@@ -314,7 +314,7 @@ namespace LinkClientAgent
                         blnHasHeader = sort_idx.Equals(1);
                     }
                 }
-                if (this.m_results == null || m_results.Count - (blnHasHeader ? 1 : 0) == 0)
+                if (this.m_results == null || m_results.Count - (blnHasHeader ? 1 : 0) <= 0)
                 {
                     if (blnLoading == true || this.m_results != null)
                     {

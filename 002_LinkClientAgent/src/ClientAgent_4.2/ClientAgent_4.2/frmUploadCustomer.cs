@@ -285,7 +285,7 @@ namespace LinkClientAgent
                     }
                 }
 
-                if (this.m_results == null || (this.m_results.Count - (blnHead ? 1 : 0)) == 0)
+                if (this.m_results == null || (this.m_results.Count - (blnHead ? 1 : 0)) <= 0)
                 {
                     // 初期ロード時はシカトで
                     if (blnLoading || (this.m_results != null))

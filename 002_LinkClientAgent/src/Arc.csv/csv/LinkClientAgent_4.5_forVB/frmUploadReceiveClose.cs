@@ -376,7 +376,7 @@ namespace LinkClientAgent
                     }
                 }
 
-                if (m_results == null || m_results.Count - (ynHeader ? 1 : 0) == 0)
+                if (m_results == null || m_results.Count - (ynHeader ? 1 : 0) <= 0)
                 {
                     if (blnLoading || m_results != null)
                     {

@@ -594,7 +594,7 @@ namespace LinkClientAgent
                     }
                 }
 
-                if (m_results == null || m_results.Count - (blnUseHeader ? 1 : 0) == 0)
+                if (m_results == null || m_results.Count - (blnUseHeader ? 1 : 0) <= 0)
                 {
                     if (blnLoading || m_results != null)
                     {
