@@ -242,7 +242,7 @@ namespace Tests
         }
 
         /// <summary>
-        /// 取込列設定の規則: 「ヘッダあり」では 1 行目を飛ばし (1 行だけなら取込行なし)、なしでは 1 行目も取り込む。
+        /// 取込列設定の規則: 「ヘッダあり」では 1 行目を飛ばし (1 行だけ・空のファイルなら取込行なし)、なしでは 1 行目も取り込む。
         /// 固定値は列番号の無い項目の全行に入り、列番号も付けた項目は列の値になる。ゼロ詰めは空欄を詰めない。ゼロ詰め桁数は 2 ～ 20
         /// </summary>
         [Fact]
@@ -260,8 +260,10 @@ namespace Tests
                         f.Show();
                         DataGridView g = Ui.Find<DataGridView>(f, "dgvUpload");
                         Map(f, true, new[] { "0", "1" });
-                        Import(f, strCsv);
+                        Import(f, TempFile(".csv", string.Empty));
                         Assert.Equal("取込行がありません。", await dlg.Wait(1));
+                        Import(f, strCsv);
+                        Assert.Equal("取込行がありません。", await dlg.Wait(2));
                         Assert.Equal(0, g.RowCount);
 
                         // 取引先コード←1 (3 桁), 売買フラグ=固定値 2, 取引先名←2 と固定値, 仕入先グループコード←3 (空, 5 桁)
@@ -270,7 +272,7 @@ namespace Tests
                         Assert.Equal(new object[] { "007", "2", "福岡商会", "" }, new[] { 0, 1, 2, 10 }.Select(c => g[c, 0].Value).ToArray());
 
                         Map(f, false, new[] { "0", "1", "1" });
-                        Assert.Equal("2 ～ 20 を指定してください。", await dlg.Wait(2));
+                        Assert.Equal("2 ～ 20 を指定してください。", await dlg.Wait(3));
                         f.Close();
                     }
                 });

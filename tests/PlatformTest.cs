@@ -35,6 +35,23 @@ namespace Tests
         }
 
         /// <summary>
+        /// 記号 (&amp; = + %) を含むパスワードでもログインできる
+        /// </summary>
+        [Fact]
+        public void PasswordsWithReservedCharactersLogIn()
+        {
+            using (new Platform("--password", "p&ss=1+", "--client-password", "s%26c+1"))
+            {
+                Ui.Run(async () =>
+                {
+                    clsConnect cn = new clsConnect(true) { CorpId = "corp1", UserId = "user1", UserPassword = "p&ss=1+", ClientId = "client1", ClientPassword = "s%26c+1" };
+                    Assert.True(await cn.GetRefreshToken());
+                    Assert.True(await cn.GetAccessToken());
+                });
+            }
+        }
+
+        /// <summary>
         /// アクセストークンの無い要求は拒否される
         /// </summary>
         [Fact]

@@ -188,7 +188,7 @@ namespace Tests
         }
 
         /// <summary>
-        /// 受入履歴ダウンロード (デバッグ時のみ): 条件が無ければ拒否し、伝票・明細で絞った受入を保存する
+        /// 受入履歴ダウンロード (デバッグ時のみ): 条件が無ければ拒否し、伝票・明細で絞った受入を保存する (カンマを含む値は囲む)
         /// </summary>
         [Fact]
         public void DownloadReceiveHistoryNeedsConditionAndFilters()
@@ -200,7 +200,7 @@ namespace Tests
                 {
                     clsConnect cn = await pf.LoginAsync();
                     await cn.UploadReceive("{\"response_type\":\"json\",\"receive_regist_info\":[{\"s_order_slip_no\":\"PO0001\",\"s_order_d_no\":\"1\",\"receive_date\":\"20250412\",\"receive_amount\":\"3\"},"
-                        + "{\"s_order_slip_no\":\"PO0001\",\"s_order_d_no\":\"2\",\"receive_date\":\"20250413\",\"receive_amount\":\"4\"}]}");
+                        + "{\"s_order_slip_no\":\"PO0001\",\"s_order_d_no\":\"2\",\"receive_date\":\"20250413\",\"receive_amount\":\"4\",\"ext_receive_no\":\"R,2\"}]}");
                     cn.Debug = true;
                     using (var f = new frmDownloadReceiveHistory(cn))
                     {
@@ -211,7 +211,7 @@ namespace Tests
                         Assert.Equal("ダウンロード完了しました。", await dlg.Click(f, "btnDownload"));
                     }
                     Assert.StartsWith("PO0001,2,,,株式会社サンプル製作所,山田 太郎,", dlg.Saved);
-                    Assert.EndsWith(",20250413,4,,", dlg.Saved.Trim());
+                    Assert.EndsWith(",20250413,4,,\"R,2\"", dlg.Saved.Trim());
                 });
             }
         }
