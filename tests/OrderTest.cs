@@ -176,6 +176,30 @@ namespace Tests
         }
 
         /// <summary>
+        /// 発注書の登録: 2 行目以降で連携区分の列まで届かない行は、その行番号のエラーにして送らない
+        /// </summary>
+        [Fact]
+        public void UploadOrderRefusesLaterRowWithoutLinkKbn()
+        {
+            using (var pf = new Platform())
+            using (var dlg = new Dialogs())
+            {
+                Ui.Run(async () =>
+                {
+                    clsConnect cn = await pf.LoginAsync();
+                    using (var f = new frmUploadOrder(cn, false))
+                    {
+                        f.Show();
+                        // 連携区分←3, 伝票No.←1, 仕入先←2
+                        Map(f, new[] { "0", "3" }, new[] { "1", "1" }, new[] { "15", "2" });
+                        Upload(f, Csv("伝票,仕入先,区分", "PO0001,SUP001,0", "PO0002,SUP001"));
+                        Assert.Equal("2件目" + Environment.NewLine + "連携区分は[0,1]の値を設定してください。", await dlg.Wait(1));
+                    }
+                });
+            }
+        }
+
+        /// <summary>
         /// 発注書の取消: CSV の伝票が取り消され、持っていない伝票No. はサーバーのエラーが表示される
         /// </summary>
         [Fact]
