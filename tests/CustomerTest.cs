@@ -151,6 +151,8 @@ namespace Tests
                         Assert.Equal(2, Ui.Find<DataGridView>(f, "dgvUpload").RowCount);
                         Ui.Click(Ui.Find<RoundButton>(f, "btnUpload"));
                         Assert.Equal("アップロード成功しました。", await dlg.Wait(1));
+                        // 送信処理の終わり (処理中パネルが消える) を待って閉じる。処理中は閉じられない
+                        while (Ui.Find<Panel>(f, "pnlProgress").Visible) await Task.Delay(50);
                         f.Close();
                     }
                     string strHeld = await LinkedCustomers(cn, dlg);
