@@ -390,7 +390,7 @@ namespace LinkClientAgent
                                             strVal = strVal.Replace("\r", string.Empty).Replace("\n", string.Empty).Trim();
                                         }
 
-                                        if (blnUseDobleQuo) { strVal = "\"" + strVal + "\""; }
+                                        if (blnUseDobleQuo || strVal.Contains(",") || strVal.Contains("\"")) { strVal = "\"" + strVal.Replace("\"", "\"\"") + "\""; }
                                         sbItemVal.Append(strVal);
                                         blnFirstVal = false;
 
@@ -606,7 +606,7 @@ namespace LinkClientAgent
                     blnFlg = CheckResult(rb, "[P07] 発注データ作成");
 
                     OutputErrorList(rb, "[P07] 発注データ作成");
-                    intFlg = 0;
+                    if (blnFlg) { intFlg = 0; }
 
                 }
                 else
