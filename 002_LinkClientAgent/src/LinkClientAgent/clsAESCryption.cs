@@ -59,13 +59,13 @@ namespace LinkClientAgent
 
                     ICryptoTransform decryptor = cryptor.CreateDecryptor(cryptor.Key, cryptor.IV);
                     string text = string.Empty;
-                    using (MemoryStream msEncrypt = new MemoryStream(Convert.FromBase64String(cipher)))
+                    using (MemoryStream msDecrypt = new MemoryStream(Convert.FromBase64String(cipher)))
                     {
-                        using (CryptoStream csEncrypt = new CryptoStream(msEncrypt, decryptor, CryptoStreamMode.Read))
-                        using (StreamReader swEncrypt = new StreamReader(csEncrypt))
+                        using (CryptoStream csDecrypt = new CryptoStream(msDecrypt, decryptor, CryptoStreamMode.Read))
+                        using (StreamReader srDecrypt = new StreamReader(csDecrypt))
                         {
                             //Read all data from the stream.
-                            text = swEncrypt.ReadToEnd();
+                            text = srDecrypt.ReadToEnd();
 
                         }
 
