@@ -292,7 +292,7 @@ namespace LinkClientAgent
                                 m_lsTask.Add(task);
                             }
 
-                            if (cf.MultipleSlipAactionNew == 0)
+                            if (cf.MultipleSlipAactionNew == (int)frmUpTaskSetting.eMultipleSlipAction.Stop)
                             {
                                 // 途中中断
                                 DialogResult = DialogResult.Abort;
@@ -382,7 +382,7 @@ namespace LinkClientAgent
                                 m_lsTask.Add(task);
                             }
 
-                            if (cf.MultipleSlipAactionNew == 0)
+                            if (cf.MultipleSlipAactionNew == (int)frmUpTaskSetting.eMultipleSlipAction.Stop)
                             {
                                 // 途中中断
                                 DialogResult = DialogResult.Abort;

@@ -329,7 +329,7 @@ namespace LinkClientAgent
                                 m_lsTask.Add(fi);
                             }
 
-                            if (clsUpTaskSetting.Instance.MultipleSlipAactionNew == 0)
+                            if (clsUpTaskSetting.Instance.MultipleSlipAactionNew == (int)frmUpTaskSetting.eMultipleSlipAction.Stop)
                             {
                                 DialogResult = DialogResult.Abort;
                                 break;
@@ -446,7 +446,7 @@ namespace LinkClientAgent
                                 m_lsTask.Add(fi);
                             }
 
-                            if (clsUpTaskSetting.Instance.MultipleSlipAactionNew == 0)
+                            if (clsUpTaskSetting.Instance.MultipleSlipAactionNew == (int)frmUpTaskSetting.eMultipleSlipAction.Stop)
                             {
                                 DialogResult = DialogResult.Abort;
                                 break;
