@@ -8,7 +8,7 @@ namespace Tests
     public class LoginSettingTest
     {
         /// <summary>
-        /// ログイン情報は暗号化して保存され、読み込むと復号されたパスワードが戻る
+        /// ログイン情報はユーザーごとのキーで暗号化して保存され、読み込むと復号されたパスワードが戻る
         /// </summary>
         [Fact]
         public void KeptLoginValuesComeBackDecrypted()
@@ -28,6 +28,13 @@ namespace Tests
             Assert.Equal("client1", cls.ClientId);
             Assert.Equal("secret1", cls.ClientPassword);
             Assert.True(cls.AutoLogin);
+
+            // 設定ファイルだけでは(このユーザーのキーが無ければ)パスワードは戻らない
+            File.Delete(Path.Combine(Path.GetDirectoryName(frmLogin.GetSettingFullPath()), "Login.key"));
+            cls = frmLogin.LoadSetting();
+            Assert.Equal("corp1", cls.CorpId);
+            Assert.NotEqual("p@ss-1", cls.UserPassword);
+            Assert.NotEqual("secret1", cls.ClientPassword);
         }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Security.Cryptography;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml.Serialization;
@@ -15,9 +16,8 @@ namespace LinkClientAgent
         #region "定数"
         private const string SETTING_FILE = "Login.config";
         private const string AP_FILE = "LinkClientAgent.exe";
-        // パスワード暗号化のキーと初期化ベクトル(16文字)
-        private const string AES_KEY = "LinkClientAgent0";
-        private const string AES_IV = "0tnegAtneilCkniL";
+        // パスワード暗号化のキーと初期化ベクトルを保存するファイル(ユーザーごとに作成)
+        private const string KEY_FILE = "Login.key";
         #endregion
 
         #region "私有フィールド"
@@ -80,6 +80,28 @@ namespace LinkClientAgent
         }
 
         /// <summary>
+        /// パスワード暗号化のキー(先頭16文字)と初期化ベクトル(後16文字)。
+        /// 初回に乱数で作成し、Windows のデータ保護(現在のユーザー)で暗号化して保存する
+        /// </summary>
+        private static string GetAesKey()
+        {
+            string strPath = Path.Combine(tools.GetSettingPath(), KEY_FILE);
+            if (File.Exists(strPath))
+            {
+                return Encoding.ASCII.GetString(ProtectedData.Unprotect(File.ReadAllBytes(strPath), null, DataProtectionScope.CurrentUser));
+            }
+            byte[] bytKey = new byte[24];
+            using (RandomNumberGenerator rng = RandomNumberGenerator.Create())
+            {
+                rng.GetBytes(bytKey);
+            }
+            string strKey = Convert.ToBase64String(bytKey);
+            tools.SafeCreateDirectory(tools.GetSettingPath());
+            File.WriteAllBytes(strPath, ProtectedData.Protect(Encoding.ASCII.GetBytes(strKey), null, DataProtectionScope.CurrentUser));
+            return strKey;
+        }
+
+        /// <summary>
         /// 設定を読み込む(パスワードは復号する)
         /// </summary>
         public static clsSettings LoadSetting()
@@ -87,12 +109,13 @@ namespace LinkClientAgent
             clsSettings cls = new clsSettings();
             try
             {
+                string strKey = GetAesKey();
                 using (StreamReader sr = new StreamReader(GetSettingFullPath(), new UTF8Encoding(false)))
                 {
                     cls = (clsSettings)new XmlSerializer(typeof(clsSettings)).Deserialize(sr);
                 }
-                cls.UserPassword = clsAESCryption.Decrypt(cls.UserPassword ?? string.Empty, AES_IV, AES_KEY);
-                cls.ClientPassword = clsAESCryption.Decrypt(cls.ClientPassword ?? string.Empty, AES_IV, AES_KEY);
+                cls.UserPassword = clsAESCryption.Decrypt(cls.UserPassword ?? string.Empty, strKey.Substring(16), strKey.Substring(0, 16));
+                cls.ClientPassword = clsAESCryption.Decrypt(cls.ClientPassword ?? string.Empty, strKey.Substring(16), strKey.Substring(0, 16));
             }
             catch
             {
@@ -107,13 +130,14 @@ namespace LinkClientAgent
         public static void SaveSetting(clsSettings cls)
         {
             tools.SafeCreateDirectory(tools.GetSettingPath());
+            string strKey = GetAesKey();
             clsSettings clsSave = new clsSettings
             {
                 CorpId = cls.CorpId,
                 UserId = cls.UserId,
-                UserPassword = clsAESCryption.Encrypt(cls.UserPassword, AES_IV, AES_KEY),
+                UserPassword = clsAESCryption.Encrypt(cls.UserPassword, strKey.Substring(16), strKey.Substring(0, 16)),
                 ClientId = cls.ClientId,
-                ClientPassword = clsAESCryption.Encrypt(cls.ClientPassword, AES_IV, AES_KEY),
+                ClientPassword = clsAESCryption.Encrypt(cls.ClientPassword, strKey.Substring(16), strKey.Substring(0, 16)),
                 AutoLogin = cls.AutoLogin
             };
             using (StreamWriter sw = new StreamWriter(GetSettingFullPath(), false, new UTF8Encoding(false)))
